@@ -1,10 +1,5 @@
 using UnityEngine;
 
-public interface ICoinMake
-{
-    void MakeCoin(int num, int level);
-}
-
 public class CoinMake : MonoBehaviour,  ICoinMake
 {
     public GeneralData Gd;

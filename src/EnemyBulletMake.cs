@@ -1,10 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-public interface IEnemyBullet
-{
-    void MakeBullet(int num, int power, float speed, int type);
-}
 public class EnemyBulletMake : MonoBehaviour, IEnemyBullet
 {
     public GeneralData Gd;

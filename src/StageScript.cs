@@ -29,6 +29,7 @@ public class StageScript : MonoBehaviour {
     Gd.gd_coin_collect = 0;
     Gd.gd_coin_exp = 0;
     Gd.gd_enemy_kill = 0;
+    Gd.gd_enemy_lost = 0;
     Gd.gd_enemy_score = 0;
 
     Sd = Sdb.GetStageDataLists()[Gd.gd_select_stage];
@@ -53,8 +54,7 @@ public class StageScript : MonoBehaviour {
         }
         pause.enabled = true;
         pause_flag = true;
-        // timeScale 0 does not stop timeSinceLevelLoad from advancing. Update returns early on the
-        // toggle frame only, so the countdown keeps running during a pause.
+        // timeScale 0 also stops timeSinceLevelLoad, so the countdown waits during a pause.
         Time.timeScale = 0;   // 時間進行を止める
         return;
       }
