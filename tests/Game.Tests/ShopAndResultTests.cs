@@ -137,7 +137,9 @@ namespace Game.Tests
             Assert.Contains("Dialog(Clone): 難易度 / 「ふつう」が / 開放されました！ (white)", run.Feed("400"));
             Assert.Equal(1, Gd.gd_stage01_difficulty_max);
             Assert.Contains("Dialog(Clone): (hidden)", run.Press("Jump"));
-            Assert.Contains("scene StageScene", run.Press("Jump"));
+            run.Feed("Horizontal=1", "1");
+            Assert.Contains("scene TitleScene", run.Press("Jump"));
+            Assert.Equal("1", run.Saved("S1DM"));
         }
 
         [Fact]
