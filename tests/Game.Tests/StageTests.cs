@@ -154,7 +154,10 @@ namespace Game.Tests
             var stops = Spawn(8, 3.5f, 4f);
             var hovers = Spawn(10, 0f, 5.4f);
             var weaves = Spawn(11, -1f, 5.4f);
-            run.Feed("90");
+            // A second at speed 1.5 heading 180.
+            run.Feed("50");
+            Assert.InRange(Pos(stops).x, 1.95f, 2.05f);
+            run.Feed("40");
             Assert.True(Pos(weaves).x > -1f);
             run.Feed("110");
             // 0 turns down-right once past the middle; 2 turns back at x 1; 8 and 10 stop.
@@ -221,9 +224,13 @@ namespace Game.Tests
             run.Feed("1");
             Assert.True(coins == null);
             Assert.Equal(2, Gd.gd_enemy_kill);
-            // 16 fires back on every hit.
+            // 16 fires back on every hit, aimed at the player.
             fires.GetComponent<EnemyMove>().WeponDamage(1);
-            Assert.Equal(3, Count("EnemyBullet(Clone)") + Count("HomingBullet(Clone)"));
+            var volley = All("EnemyBullet(Clone)").Concat(All("HomingBullet(Clone)")).ToList();
+            Assert.Equal(3, volley.Count);
+            float before = (Pos(volley[0]) - Pos(Player)).sqrMagnitude;
+            run.Feed("20");
+            Assert.True((Pos(volley[0]) - Pos(Player)).sqrMagnitude < before);
         }
 
         [Fact]
