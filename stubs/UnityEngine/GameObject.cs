@@ -32,8 +32,6 @@ namespace UnityEngine
         /// </summary>
         public static GameObject Prefab(string name) => new GameObject(name, true);
 
-        public bool activeSelf => active;
-
         public bool activeInHierarchy =>
             active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 
@@ -80,8 +78,8 @@ namespace UnityEngine
 
         public override string name
         {
-            get => gameObject != null ? gameObject.name : base.name;
-            set { if (gameObject != null) gameObject.name = value; else base.name = value; }
+            get => gameObject.name;
+            set => gameObject.name = value;
         }
 
         public T GetComponent<T>() => gameObject.GetComponent<T>();

@@ -11,12 +11,7 @@ namespace UnityEngine
     public sealed class SerializeField : Attribute { }
 
     [AttributeUsage(AttributeTargets.Class)]
-    public sealed class CreateAssetMenuAttribute : Attribute
-    {
-        public string fileName { get; set; }
-        public string menuName { get; set; }
-        public int order { get; set; }
-    }
+    public sealed class CreateAssetMenuAttribute : Attribute { }
 
     public class Object
     {
@@ -49,7 +44,6 @@ namespace UnityEngine
             var source = original as GameObject;
             if (source is null) throw new NotSupportedException("the stand-in instantiates GameObjects only");
             var copy = new GameObject(source.name + "(Clone)") { tag = source.tag };
-            copy.SetActive(source.activeSelf);
             copy.transform.position = position;
             copy.transform.rotation = rotation;
             copy.transform.localScale = source.transform.localScale;
@@ -91,8 +85,5 @@ namespace UnityEngine
     /// <summary>
     /// Asset type: its instances are shared by every scene and never destroyed by a scene change.
     /// </summary>
-    public class ScriptableObject : Object
-    {
-        public static T CreateInstance<T>() where T : ScriptableObject, new() => new T();
-    }
+    public class ScriptableObject : Object { }
 }
