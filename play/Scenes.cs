@@ -256,7 +256,8 @@ namespace Play
             s.pause = Label("Pause", "PAUSE");
             s.pause_se = Clip("pause_se");
             s.source = Music();
-            // They slide in to x 0 from either side, hold a second, slide on and go once past ±10.
+            // They slide in from either side, hold a second at x -10 and 10, slide on across and go
+            // once past the far ±10.
             s.bgm_title = Label("BgmTitle");
             s.bgm_title.transform.position = new Vector3(-20, -1, 0);
             s.bgm_title.gameObject.AddComponent<SoundTitleMove>().move_type = 0;

@@ -54,9 +54,8 @@ public class CharaSelectScript : MonoBehaviour {
     }
 
     if (Input.GetButtonDown("Jump") || Input.GetButtonDown("Fire3")) {
-      // Pd is refreshed only by CharaInfo, which runs when a slide finishes, so confirming
-      // mid-slide uses the previous character.
-      if (Pd.pd_active == 1) {
+      // Pd is refreshed only when a slide finishes, so the lock is read for select_chara itself.
+      if (Pdb.GetPlayerDataLists()[select_chara].pd_active == 1) {
         Gd.gd_select = select_chara;
         GeneralTool.MoveScene(5);
       } else {

@@ -92,7 +92,7 @@ public class ShopScript : MonoBehaviour {
       }
     }
 
-    if (Input.GetButtonDown("Fire1") || Input.GetButtonDown("Fire2")) {
+    if ((Input.GetButtonDown("Fire1") || Input.GetButtonDown("Fire2")) && dialog == null) {
       Gd.gd_now_coin = have_coin;
       GeneralTool.MoveScene(0);
     }
@@ -286,13 +286,13 @@ public class ShopScript : MonoBehaviour {
         now_info.text = "未解除";
         need_coin = Pd.pd_active_coin;
         need_coin_text.text = need_coin.ToString();
-        // Unaffordable unlock turns the price red but leaves MaruBatsu as is; it is normally false
-        // already, since every other branch clears it.
+        // An unaffordable unlock turns the price red and clears MaruBatsu, so it cannot be bought.
         if (need_coin <= have_coin) {
           anime_icon.SetBool("MaruBatsu", true);
         }
         else {
           need_coin_text.color = Color.red;
+          anime_icon.SetBool("MaruBatsu", false);
         }
       }
       next_info.text = "";
@@ -377,6 +377,7 @@ public class ShopScript : MonoBehaviour {
         }
         else {
           need_coin_text.color = Color.red;
+          anime_icon.SetBool("MaruBatsu", false);
         }
       }
       next_info.text = "";

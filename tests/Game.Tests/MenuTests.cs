@@ -39,10 +39,11 @@ namespace Game.Tests
             var ray = run.Feed("Horizontal=1", "40");
             Assert.Contains("CharaName: RAY (white)", ray);
             Assert.Contains("ShotType: 3-WAY SHOT (white)", ray);
-            var mona = run.Feed("Horizontal=1", "40");
+            var mona = run.Feed("Horizontal=1 Jump", "40");
+            Assert.Equal("sound ng_se", mona[0]);
+            Assert.DoesNotContain("scene StageSelectScene", mona);
             Assert.Contains("CharaName: MONA (red)", mona);
             Assert.Contains("ShotType: ？？？？？ (white)", mona);
-            Assert.Equal(new[] { "sound ng_se" }, run.Press("Jump"));
             run.Feed("Horizontal=-1", "40");
             Assert.Contains("scene StageSelectScene", run.Press("Jump"));
             Assert.Equal(1, Gd.gd_select);

@@ -31,6 +31,7 @@ namespace Game.Tests
                 Assert.Contains("HaveCoin: 350 (white)", bought);
                 Assert.Contains("Dialog(Clone): 体力の上限が / 増加しました (white)", bought);
                 Assert.Equal(0f, Time.timeScale);
+                Assert.DoesNotContain("scene TitleScene", run.Press("Fire1"));
                 Assert.Contains("Dialog(Clone): (hidden)", run.Press("Jump"));
                 Assert.Equal(1f, Time.timeScale);
                 Assert.Contains("NowInfo: Lv MAX (white)", run.Press("Jump"));
@@ -54,12 +55,15 @@ namespace Game.Tests
             var mona = run.Feed("Horizontal=1", "40");
             Assert.Contains("CharaName: MONA (white)", mona);
             Assert.Contains("NeedCoin: 300 (white)", mona);
+            Assert.Contains("NeedCoin: 500 (red)", run.Feed("Horizontal=1", "40"));
+            Assert.DoesNotContain(run.Press("Jump"), l => l.StartsWith("Dialog"));
+            run.Feed("Horizontal=-1", "40");
             var unlocked = run.Press("Jump");
             Assert.Contains("Dialog(Clone): MONA参戦！ (white)", unlocked);
             Assert.Contains("HaveCoin: 100 (white)", unlocked);
             Assert.Equal(1, Chara(2).pd_active);
             run.Press("Jump");
-            Assert.Contains("NeedCoin: 500 (red)", run.Feed("Horizontal=1", "40"));
+            run.Feed("Horizontal=1", "40");
             run.Feed("Vertical=-1", "2");
             Assert.Equal("未解除", Find("NowInfo").GetComponent<Text>().text);
             Assert.Equal("", Find("NeedCoin").GetComponent<Text>().text);
