@@ -105,22 +105,17 @@ namespace UnityEngine
     /// </summary>
     public class Transform : Component
     {
-        Vector3 local;
         public Vector3 localScale = Vector3.one;
         public Quaternion rotation = Quaternion.identity;
 
         public Transform parent { get; private set; }
 
-        public Vector3 localPosition
-        {
-            get => local;
-            set => local = value;
-        }
+        public Vector3 localPosition { get; set; }
 
         public Vector3 position
         {
-            get => parent == null ? local : parent.position + local;
-            set => local = parent == null ? value : value - parent.position;
+            get => parent == null ? localPosition : parent.position + localPosition;
+            set => localPosition = parent == null ? value : value - parent.position;
         }
 
         public void SetParent(Transform newParent)

@@ -27,11 +27,11 @@ namespace UnityEngine
     public class Animator : Behaviour
     {
         readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();
-        readonly Dictionary<string, int> ints = new Dictionary<string, int>();
 
         public void SetBool(string name, bool value) => bools[name] = value;
         public bool GetBool(string name) => bools.TryGetValue(name, out var v) && v;
-        public void SetInteger(string name, int value) => ints[name] = value;
+        // Only the art reads the integers, and there is no renderer.
+        public void SetInteger(string name, int value) { }
     }
 
     public static class Application
