@@ -23,7 +23,7 @@ public class CoinMake : MonoBehaviour,  ICoinMake
         {
             level = 3;
         }
-        for(int i = 0; i <= num; i++)
+        for(int i = 0; i < num; i++)
         {
             // Integer Random.Range leaves out the upper bound, so level 2 picks prefab 1 or 2.
             int type = Random.Range(0, level);

@@ -59,6 +59,11 @@ public class EnemyMove : MonoBehaviour, IWeponDamage
         {
             return;
         }
+        // Destroy waits for the end of the frame, so a later hit in the same frame counts nothing.
+        if (enemy_hp <= 0)
+        {
+            return;
+        }
 
 
         enemy_hp -= damage;
@@ -152,10 +157,11 @@ public class EnemyMove : MonoBehaviour, IWeponDamage
     //共通の判定消去処理
     private void EnemyDell()
     {
-        // Every removal that counts toward a wave passes through here. Reaching 0 sets status 2,
-        // which starts EnemyGenerator's refill countdown.
+        // Every removal that counts toward a wave passes through here. Removals before the wave is
+        // all out leave the count below 0, so only reaching exactly 0 sets status 2, which starts
+        // EnemyGenerator's refill countdown.
         Sd.stage_enemy_num[enemy_type]--;
-        if (Sd.stage_enemy_num[enemy_type] <= 0)
+        if (Sd.stage_enemy_num[enemy_type] == 0)
         {
             Sd.stage_enemy_status[enemy_type] = 2;
         }

@@ -269,7 +269,7 @@ public class ResultScript : MonoBehaviour {
             hp_per = 0.01f;
         }
         int all_enemy = Gd.gd_enemy_kill + Gd.gd_enemy_lost;
-        float kill_per = (float)Gd.gd_enemy_kill / all_enemy;
+        float kill_per = all_enemy > 0 ? (float)Gd.gd_enemy_kill / all_enemy : 0f;
 
         // The high score and the displayed score use the raw enemy score. The time, HP and kill
         // ratios only reduce the value passed on for coins.

@@ -185,7 +185,7 @@ public class ScoreScript : MonoBehaviour
             else if (Mathf.FloorToInt(chara02.transform.localPosition.x) == 0 && select_chara == 1)
             {
                 move_flag = 0;
-                LeftArrow.SetActive(false);
+                LeftArrow.SetActive(true);
                 CharaFront();
                 Pd = Pdb.GetPlayerDataLists()[select_chara];            // プレイヤーデータのキャラクター名を代入する
                 charaname.text = Pd.pd_charaname;                       // キャラクター名をテキストに

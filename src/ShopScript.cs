@@ -179,7 +179,7 @@ public class ShopScript : MonoBehaviour {
         SetCharaData();
       } else if(Mathf.FloorToInt(chara02.transform.localPosition.x) == 0 && select_chara == 1) {
         move_flag = 0;
-        LeftArrow.SetActive(false);
+        LeftArrow.SetActive(true);
         CharaFront();
         Pd = Pdb.GetPlayerDataLists()[select_chara];
         charaname.text = Pd.pd_charaname;
@@ -286,8 +286,10 @@ public class ShopScript : MonoBehaviour {
         now_info.text = "未解除";
         need_coin = Pd.pd_active_coin;
         need_coin_text.text = need_coin.ToString();
-        // An unaffordable unlock turns the price red and clears MaruBatsu, so it cannot be bought.
+        // An affordable unlock shows the price white and sets MaruBatsu; an unaffordable one turns
+        // it red and clears MaruBatsu, so it cannot be bought.
         if (need_coin <= have_coin) {
+          need_coin_text.color = Color.white;
           anime_icon.SetBool("MaruBatsu", true);
         }
         else {
@@ -373,6 +375,7 @@ public class ShopScript : MonoBehaviour {
         need_coin = Pd.pd_active_coin;
         need_coin_text.text = need_coin.ToString();
         if (need_coin <= have_coin) {
+          need_coin_text.color = Color.white;
           anime_icon.SetBool("MaruBatsu", true);
         }
         else {

@@ -96,6 +96,9 @@ namespace Game.Tests
             var ray = run.Feed("Horizontal=1", "40");
             Assert.Contains("CharaName: RAY (white)", ray);
             Assert.Contains("Stage02AhoHard: 999 (yellow)", ray);
+            // Back on RAY from MONA, REX is still to the left.
+            run.Feed("Horizontal=1", "40", "Horizontal=-1", "40");
+            Assert.NotNull(Find("LeftArrow"));
             Assert.Contains("scene TitleScene", run.Press("Fire3"));
         }
 

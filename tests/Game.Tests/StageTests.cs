@@ -183,9 +183,12 @@ namespace Game.Tests
             using var run = AtStage(0, false);
             run.Feed("49");
             Assert.Equal(0, Count("Enemy00(Clone)"));
-            run.Feed("160");
+            // A kill before the wave is all out leaves the rest of it coming.
+            run.Feed("40");
+            All("Enemy00(Clone)").Single().GetComponent<EnemyMove>().WeponDamage(1000);
+            run.Feed("120");
             var wave = All("Enemy00(Clone)").ToList();
-            Assert.Equal(5, wave.Count);
+            Assert.Equal(4, wave.Count);
             Assert.Equal(0, Sd.stage_enemy_status[0]);
             foreach (var e in wave) e.GetComponent<EnemyMove>().WeponDamage(1000);
             Assert.Equal((5, 500), (Gd.gd_enemy_kill, Gd.gd_enemy_score));
@@ -215,11 +218,11 @@ namespace Game.Tests
             Assert.True(plain == null);
             Assert.Equal(1, Count("Explosion(Clone)"));
             Assert.Equal((1, 100), (Gd.gd_enemy_kill, Gd.gd_enemy_score));
-            // 13 drops coins on every hit and loses one HP a hit, whatever the damage.
+            // 13 drops its one coin on every hit and loses one HP a hit, whatever the damage.
             int dropped = All("Coin01(Clone)").Count();
             for (int i = 0; i < 4; i++) coins.GetComponent<EnemyMove>().WeponDamage(1000);
             run.Feed("1");
-            Assert.True(coins != null && All("Coin01(Clone)").Count() >= dropped + 8);
+            Assert.True(coins != null && All("Coin01(Clone)").Count() == dropped + 4);
             coins.GetComponent<EnemyMove>().WeponDamage(1);
             run.Feed("1");
             Assert.True(coins == null);
