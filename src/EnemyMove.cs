@@ -159,9 +159,10 @@ public class EnemyMove : MonoBehaviour, IWeponDamage
     {
         // Every removal that counts toward a wave passes through here. Removals before the wave is
         // all out leave the count below 0, so only reaching exactly 0 sets status 2, which starts
-        // EnemyGenerator's refill countdown.
+        // EnemyGenerator's refill countdown. Type 22 has no generator, so its removal always sets
+        // status 2, which lets the next type 21 release it again.
         Sd.stage_enemy_num[enemy_type]--;
-        if (Sd.stage_enemy_num[enemy_type] == 0)
+        if (Sd.stage_enemy_num[enemy_type] == 0 || enemy_type == 22)
         {
             Sd.stage_enemy_status[enemy_type] = 2;
         }
@@ -310,7 +311,7 @@ public class EnemyMove : MonoBehaviour, IWeponDamage
     //おでかけ箱を作る
     private void MakeDekakabocha()
     {
-        // Status 0 on slot 22 blocks further releases until something sets it back.
+        // Status 0 on slot 22 blocks further releases until that 22 is removed and EnemyDell sets 2.
         if (enemy_type == 21 && Sd.stage_enemy_status[22] != 0)
         {
             GameObject enemy;

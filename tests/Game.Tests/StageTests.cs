@@ -237,7 +237,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void Type21ReleasesTheBigOneOnceAndItsDefeatClears18To21()
+        public void Type21ReleasesTheBigOneOnceUntilItsDefeatWhichClears18To21()
         {
             using var run = AtStage(0, true);
             Spawn(21, 0.5f, 3.5f);
@@ -252,7 +252,10 @@ namespace Game.Tests
             big.GetComponent<EnemyMove>().WeponDamage(400);
             run.Feed("1");
             Assert.True(big == null);
-            Assert.Equal(new[] { 2, 2, 2, 2 }, Sd.stage_enemy_status.Skip(18).Take(4));
+            Assert.Equal(new[] { 2, 2, 2, 2, 2 }, Sd.stage_enemy_status.Skip(18).Take(5));
+            Spawn(21, 0.5f, 3.5f);
+            run.Feed("30");
+            Assert.Single(All("Enemy22(Clone)"));
         }
 
         [Fact]
