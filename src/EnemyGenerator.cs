@@ -52,8 +52,7 @@ public class EnemyGenerator : MonoBehaviour
             // refills.
             if(enemy_max > enemy_cnt)
             {
-                GameObject enemy;
-                enemy = Instantiate(Sd.enemyPrefab[enemy_type], transform.position, Quaternion.identity);
+                Instantiate(Sd.enemyPrefab[enemy_type], transform.position, Quaternion.identity);
                 make_cnt = 0;
                 enemy_cnt++;
 

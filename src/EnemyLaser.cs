@@ -35,7 +35,7 @@ public class EnemyLaser : MonoBehaviour
         {
             // Fires one laser per frame, and the burst ends after shot_num + 1 lasers, so shot_num
             // 3 gives 4.
-            GameObject laser = Instantiate(laserPrefab, transform.position, Quaternion.identity);
+            Instantiate(laserPrefab, transform.position, Quaternion.identity);
             laser_cnt++;
             if(laser_cnt > shot_num)
             {

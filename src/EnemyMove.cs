@@ -314,8 +314,7 @@ public class EnemyMove : MonoBehaviour, IWeponDamage
         // Status 0 on slot 22 blocks further releases until that 22 is removed and EnemyDell sets 2.
         if (enemy_type == 21 && Sd.stage_enemy_status[22] != 0)
         {
-            GameObject enemy;
-            enemy = Instantiate(Sd.enemyPrefab[22], transform.position, Quaternion.identity);
+            Instantiate(Sd.enemyPrefab[22], transform.position, Quaternion.identity);
             Sd.stage_enemy_status[22] = 0;
 
             if (Gd.gd_se_flag == 1)
@@ -324,8 +323,7 @@ public class EnemyMove : MonoBehaviour, IWeponDamage
             }
         }
 
-        Vector3 temp = new Vector3(3.5f, 0, 0);
-        transform.position = temp;
+        transform.position = new Vector3(3.5f, 0, 0);
         // Status 0 stops this type's generator from spawning more. This removal skips EnemyDell,
         // so the live count is not lowered.
         Sd.stage_enemy_status[enemy_type] = 0;

@@ -199,7 +199,7 @@ public class ResultScript : MonoBehaviour {
                 if (Gd.gd_bgm_flag == 1) {
                     source.PlayOneShot(bgm);
                 }
-                bgm_flag = 1; ;
+                bgm_flag = 1;
             }
 
             anime_icon.SetInteger("Select", select_chara);
@@ -294,11 +294,11 @@ public class ResultScript : MonoBehaviour {
         // Every 100 points of adjusted score give one coin before the difficulty multiplier. For
         // example, 2500 points with coin_exp 10 at ×1.5 gives (25+10)×1.5 = 52.
         int convert_score = score / 100;
-        float coin_base = (float)(convert_score + Gd.gd_coin_exp);
+        float coin_base = convert_score + Gd.gd_coin_exp;
 
         float f_convert_diff = Gd.gd_difficulty_correction[Gd.gd_select_difficulty];
 
-        coin = (int)((coin_base) * f_convert_diff);
+        coin = (int)(coin_base * f_convert_diff);
 
         total_coin_text.text = coin.ToString();
 
